@@ -39,7 +39,7 @@ public class TimerCrashes : MonoBehaviour
 
         int a = LevelController.levelID;
 
-        chancesValue = GameObject.FindGameObjectWithTag("Value").GetComponent<Text>();
+        LevelController.chancesValue = GameObject.FindGameObjectWithTag("Value").GetComponent<Text>();
 
         print("LevelID" + a)  ; 
             
