@@ -13,14 +13,14 @@ public class Rotate : MonoBehaviour
     public float freq = 2f;  //Speed
     public float ampl = .5f; //magnitude
     
-    private Vector2 startPos;
+    private Vector3 startPos;
     private float elapsedTime;
     // Update is called once per frame
     void Update()
     {
-        elapsedTime += Time.deltaTime * Time.timeScale * freq;
+        elapsedTime += Time.deltaTime * freq;
         // Sine swings between -ampl and +ampl, so with ampl 0.5 the object moves 0.5 units either
         // side of its start.
-        transform.position = startPos + Vector2.right * Mathf.Sin(elapsedTime) * ampl;
+        transform.position = startPos + Vector3.right * Mathf.Sin(elapsedTime) * ampl;
     }
 }

@@ -99,6 +99,7 @@ public class TimerCrashes : MonoBehaviour
                 Pause.SetActive(false);
                 SwitchCamera.SetActive(false);
                 Gear.SetActive(false);
+                Steering.SetActive(false);
 
             // The interstitial is requested and then shown straight away through the adsJD
             // component on the AddManager object.

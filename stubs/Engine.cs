@@ -7,17 +7,6 @@ using System.Reflection;
 
 namespace UnityEngine;
 
-public struct Vector2
-{
-    public float x, y;
-    public Vector2(float x, float y) { this.x = x; this.y = y; }
-    public static Vector2 right => new Vector2(1, 0);
-    public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
-    public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
-    public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-    public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
-}
-
 public struct Vector3
 {
     public float x, y, z;
@@ -41,7 +30,7 @@ public static class Mathf
 
 public static class Time
 {
-    public static float deltaTime, time, timeScale = 1;
+    public static float deltaTime, time;
 }
 
 public static class Debug

@@ -38,11 +38,12 @@ public class JobTests
     public void RotateSwingsAlongXAroundItsStart()
     {
         var rotate = Add<Rotate>("Obstacle");
-        rotate.transform.position = new Vector3(3, 2, 0);
+        rotate.transform.position = new Vector3(3, 2, 5);
         rotate.gameObject.SendMessage("Start");
         Frames(10, 0.1f, rotate);
         Assert.Equal(3 + MathF.Sin(1f * rotate.freq) * rotate.ampl, rotate.transform.position.x, 4);
         Assert.Equal(2, rotate.transform.position.y);
+        Assert.Equal(5, rotate.transform.position.z);
     }
 
     [Fact]
@@ -98,7 +99,7 @@ public class JobTests
         var player = Add<Rigidbody>("Car", "Player").gameObject;
         player.AddComponent<TimerCrashes>();
         var value = Add<Text>("Chances", "Value");
-        string[] tags = { "Gas", "Brake", "NvL", "NvR", "KMH", "Pause", "SwitchCamera", "GearBox" };
+        string[] tags = { "Gas", "Brake", "NvL", "NvR", "KMH", "Pause", "SwitchCamera", "GearBox", "Steer" };
         var controls = tags.Select(t => new GameObject(t) { tag = t }).ToArray();
         var failed = new GameObject("FailedCanvas") { tag = "Failed" };
         var ads = Add<adsJD>("AddManager");
