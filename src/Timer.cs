@@ -21,7 +21,6 @@ public class Timer : MonoBehaviour
     void Start()
     {
 
-        int a = LevelController.levelID;
                 // Replaces any Text assigned in the Inspector with the object named TimerText.
                 timerText = GameObject.Find("TimerText").GetComponent<Text>();
         startTime = Time.time;

@@ -37,11 +37,9 @@ public class TimerCrashes : MonoBehaviour
     public void Start()
     {
 
-        int a = LevelController.levelID;
-
         LevelController.chancesValue = GameObject.FindGameObjectWithTag("Value").GetComponent<Text>();
 
-        print("LevelID" + a)  ; 
+        print("LevelID" + LevelController.levelID);
             
         // Tag lookups skip inactive objects, so the failed canvas and every control must be active
         // when this runs; the canvas is then hidden until failure.

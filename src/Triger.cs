@@ -6,9 +6,6 @@ public class Triger : MonoBehaviour
 
     private void OnTriggerEnter(Collider col)
     {
-         GameObject box1 = GameObject.Find("Box1"); ;
-        GameObject box = GameObject.Find("Box"); ;
-
         // counter counts entries by any collider; the second entry logs the level as cleared.
         counter++;
 

@@ -6,8 +6,6 @@ public class TriggerLevel4 : MonoBehaviour
     
     public void OnTriggerEnter(Collider other)
     {
-        GameObject boxPrefab = GameObject.Find("");
-
         counter++;
         MeshRenderer arrow = GameObject.Find("Arrow1(2)").GetComponent<MeshRenderer>();
         MeshRenderer parkingSpot = GameObject.Find("ParkSpt1").GetComponent<MeshRenderer>();
