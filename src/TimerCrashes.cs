@@ -68,9 +68,9 @@ public class TimerCrashes : MonoBehaviour
         if (!collision.gameObject.CompareTag("terrain"))
         {
             LevelController.collisionValue--;
-            LevelController.chancesValue.text = string.Empty + LevelController.collisionValue.ToString();
+            LevelController.chancesValue.text = LevelController.collisionValue.ToString();
 
-            Debug.Log(string.Empty + LevelController.collisionValue);
+            Debug.Log(LevelController.collisionValue);
 
         }
 
