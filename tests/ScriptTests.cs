@@ -6,11 +6,11 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-public class JobTests
+public class ScriptTests
 {
     readonly StringWriter log = new StringWriter();
 
-    public JobTests()
+    public ScriptTests()
     {
         SceneManager.LoadScene("Test");
         Console.SetOut(log);
